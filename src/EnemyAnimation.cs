@@ -1,0 +1,67 @@
+using UnityEngine;
+
+public class EnemyAnimation : MonoBehaviour {
+    private string preAimName;
+	private bool bReload = false;
+	private bool bTest = false;
+	
+	AnimationState shoot;
+
+	void Start () {
+		animation.Stop();
+        animation["shoot"].speed = 0.5f;	
+	    animation.wrapMode = WrapMode.Loop; 
+	}
+			
+	void Update () {
+		// Reload completion is detected by polling: once the one-shot reload clip stops,
+		// ReloadComplete is sent exactly once and the flag cleared.
+		if(bReload && !animation.IsPlaying("stand_reload"))
+		{
+			SendMessage("ReloadComplete");
+			bReload = false;
+		}
+		if (Player.isGameOver) {
+			animation.Stop ();
+			return;
+		}
+		// After a looping clip is requested, a stopped animation is restarted with the last
+		// requested clip until playback is confirmed running.
+		if(bTest)
+		{
+			if(!animation.isPlaying)
+			{
+				animation.CrossFade(preAimName);
+			}
+			else
+			{
+				bTest=false;
+			}
+		}
+        
+	}
+	public void playAnimByName(string animName) {
+	    preAimName = animName;
+        // Death and reload clips play once; every other clip loops and arms the restart check.
+        if (animName.StartsWith("die") || animName.Contains("reload")) {
+            if(animName.Contains("reload"))
+            {
+                animation[animName].wrapMode = WrapMode.Once;
+                animation.CrossFade(animName);
+				bReload = true;
+            }
+            else
+            {
+                animation[animName].wrapMode = WrapMode.Once;
+                animation.CrossFade(animName);
+            }
+		bTest = false;
+			
+        }
+        else {
+			animation.wrapMode = WrapMode.Loop;
+            animation.Play(animName);
+			bTest = true;
+        }
+    }
+}
