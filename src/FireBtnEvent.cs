@@ -16,17 +16,17 @@ public class FireBtnEvent : MonoBehaviour {
         Player.isPressedFire = false;
         // Each tutorial step advanced here is saved at once so progress survives a restart; step 6
         // advances only while the simple tutorial panel is shown.
-        if (TutorialManager.TutorialIndex == 6 && UIGameIn.instance.SimpleTutorial.activeSelf) {
-            TutorialManager.TutorialIndex += 1;
-            PlayerPrefs.SetInt("TUTORIAL", TutorialManager.TutorialIndex);
+        if (TutorialManager2.TutorialIndex == 6 && UIGameIn.instance.SimpleTutorial.activeSelf) {
+            TutorialManager2.TutorialIndex += 1;
+            PlayerPrefs.SetInt("TUTORIAL", TutorialManager2.TutorialIndex);
         }
-        if (TutorialManager.TutorialIndex == 12) {
-            TutorialManager.TutorialIndex += 1;
-            PlayerPrefs.SetInt("TUTORIAL", TutorialManager.TutorialIndex);
+        if (TutorialManager2.TutorialIndex == 12) {
+            TutorialManager2.TutorialIndex += 1;
+            PlayerPrefs.SetInt("TUTORIAL", TutorialManager2.TutorialIndex);
         }
-        if (TutorialManager.TutorialIndex == 15) {
-            TutorialManager.TutorialIndex += 1;
-            PlayerPrefs.SetInt("TUTORIAL", TutorialManager.TutorialIndex);
+        if (TutorialManager2.TutorialIndex == 15) {
+            TutorialManager2.TutorialIndex += 1;
+            PlayerPrefs.SetInt("TUTORIAL", TutorialManager2.TutorialIndex);
         }
 
     }

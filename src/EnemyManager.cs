@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class EnemyManager : MonoBehaviour {
+    public static int EnemyNumbers = 0;
+}
