@@ -35,9 +35,8 @@ public class Grenade : MonoBehaviour
                         normal.y = Mathf.Abs(normal.x);
                     }
                     gangster.SendMessage("ApplyDamage", false);
-                    // AddComponent returns null when a Rigidbody already exists, so a second blast
-                    // on the same enemy would fail here.
-                    Rigidbody rigidbodyBase = gangster.AddComponent<Rigidbody>();
+                    Rigidbody rigidbodyBase = gangster.rigidbody;
+                    if (rigidbodyBase == null) rigidbodyBase = gangster.AddComponent<Rigidbody>();
                     rigidbodyBase.mass = 10;
                     // Force falls off linearly: at distance 0 it is 5000, at 5 it is 2500.
                     gangster.rigidbody.AddForce(normal * 5000 * (10 - distance ) * 0.1f);

@@ -78,8 +78,7 @@ public class GunAnimation : MonoBehaviour {
 
 	public void shootFast()
 	{
-		// This sets the speed of shoot1, not of shootfast, which plays at its own speed.
-		animation["shoot1"].speed=2.5f;
+		animation["shootfast"].speed=2.5f;
 		animation.Play("shootfast");
 	}
 

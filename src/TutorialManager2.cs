@@ -136,16 +136,11 @@ public class TutorialManager2 : MonoBehaviour
                     Tutorials[TutorialIndex - 1].SetActive(false);
                     Tutorials[TutorialIndex].SetActive(true);
                 }
-                else if (TutorialIndex == 5)
+                else if (TutorialIndex == 5 && UIGameIn.instance.GameInUI.activeSelf == true && GameBegin.activeSelf == false && UIGameIn.instance.SimpleTutorial.activeSelf)
                 {
                     tuto = TutorialIndex;
 
-                    // tuto is set before this check. If the in-game panels are not up on the first
-                    // frame of step 5, this overlay is not tried again at this index.
-                    if (UIGameIn.instance.GameInUI.activeSelf == true && GameBegin.activeSelf == false && UIGameIn.instance.SimpleTutorial.activeSelf)
-                    {
-                        Tutorials[TutorialIndex].SetActive(true);
-                    }
+                    Tutorials[TutorialIndex].SetActive(true);
                 }
                 else if (TutorialIndex == 6 && UIGameIn.instance.SimpleTutorial.activeSelf && UIGameIn.instance.GameInUI.activeSelf && Data.ShiYongQiang != 9 && Data.ShiYongQiang != 10)
                 {
