@@ -35,8 +35,8 @@ public static class Program
         l.enemySound.M4a1ReloadSound();
         Level.Run(0.6f);
         Say("Enemy sound: 0.6 s into the M4A1 reload plays " + Playing(source));
-        Level.Run(1.3f);
-        Say("Enemy sound: 1.9 s into it plays " + Playing(source));
+        Level.Run(1.4f);
+        Say("Enemy sound: 2 s into it plays " + Playing(source));
 
         var gun = l.gunAnimation.animation;
         l.gunAnimation.reload();

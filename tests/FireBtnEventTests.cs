@@ -19,4 +19,26 @@ public class FireBtnEventTests
         Assert.Single(shown);
         Assert.True(Player.isPressedFire);
     }
+
+    [Fact]
+    public void ClickAtStep12MovesOnAndSaves()
+    {
+        var l = TutorialTests.InGame(12);
+        Level.Tap(l.fireBtn);
+        Assert.False(Player.isPressedFire);
+        Assert.Equal(13, TutorialManager2.TutorialIndex);
+        Assert.Equal(13, PlayerPrefs.GetInt("TUTORIAL"));
+    }
+
+    [Fact]
+    public void ClickAtStep6MovesOnOnlyWhileSimpleTutorialShows()
+    {
+        var l = TutorialTests.InGame(6);
+        l.simpleTutorial.SetActive(false);
+        Level.Tap(l.fireBtn);
+        Assert.Equal(6, TutorialManager2.TutorialIndex);
+        l.simpleTutorial.SetActive(true);
+        Level.Tap(l.fireBtn);
+        Assert.Equal(7, PlayerPrefs.GetInt("TUTORIAL"));
+    }
 }
