@@ -80,8 +80,6 @@ public class TutorialManager2 : MonoBehaviour
             BloodValue.text = 60 + "/" + 100;
             UIGameIn.instance.BloodSlider.value = 0.6f;
         }
-        // The close checks at the end of this block run only while a step is still waiting to be
-        // shown.
         if (TutorialIndex < Tutorials.Length && tuto != TutorialIndex)
         {
 
@@ -300,17 +298,8 @@ public class TutorialManager2 : MonoBehaviour
 
             }
 
-            // The tutorial object closes on game over or when the player dies.
-            if (UIGameOver._instance.GameOverUI.activeSelf)
-            {
-                gameObject.SetActive(false);
-            }
-            if (Player.CurLifeValue <= 0)
-            {
-                gameObject.SetActive(false);
-            }
-
-            // At step 13, both levels hide overlay 12 and raise the fire button to 53.
+            // At step 13, both levels hide overlay 12. Level 1 raises the fire button to 53; level 2
+            // keeps it at 11, below the grenade step's overlay.
             if (TutorialIndex == 13 && UIMenuBase.CurrentSelectLevel == 1)
             {
                 Tutorials[12].SetActive(false);
@@ -320,12 +309,22 @@ public class TutorialManager2 : MonoBehaviour
             if (TutorialIndex == 13 && UIMenuBase.CurrentSelectLevel == 2)
             {
                 Tutorials[12].SetActive(false);
-                FireBtn.GetComponent<UISprite>().depth = 53;
+                FireBtn.GetComponent<UISprite>().depth = 11;
             }
         }
         else if (TutorialIndex == 16)
         {
             Tutorials[TutorialIndex - 1].SetActive(false);
+        }
+
+        // The tutorial object closes on game over or when the player dies.
+        if (UIGameOver._instance.GameOverUI.activeSelf)
+        {
+            gameObject.SetActive(false);
+        }
+        if (Player.CurLifeValue <= 0)
+        {
+            gameObject.SetActive(false);
         }
     }
 

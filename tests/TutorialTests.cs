@@ -53,11 +53,18 @@ public class TutorialTests
     }
 
     [Fact]
-    public void ClosesOnGameOver()
+    public void ClosesOnGameOverAndOnDeathWhileAStepIsShown()
     {
         var l = Level.Build();
         l.mapUI.SetActive(false);
         l.gameOverUI.SetActive(true);
+        Level.Run(0.1f);
+        Assert.False(l.tutorial.gameObject.activeSelf);
+
+        l = InGame(6);
+        Level.Run(0.1f);
+        Assert.True(l.overlays[6].activeSelf);
+        Player.CurLifeValue = 0;
         Level.Run(0.1f);
         Assert.False(l.tutorial.gameObject.activeSelf);
     }
