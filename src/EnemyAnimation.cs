@@ -1,9 +1,9 @@
 using UnityEngine;
 
 public class EnemyAnimation : MonoBehaviour {
-    private string preAimName;
+    private string preAnimName;
 	private bool bReload = false;
-	private bool bTest = false;
+	private bool bCheckPlaying = false;
 	
 	AnimationState shoot;
 
@@ -27,21 +27,21 @@ public class EnemyAnimation : MonoBehaviour {
 		}
 		// After a looping clip is requested, a stopped animation is restarted with the last
 		// requested clip until playback is confirmed running.
-		if(bTest)
+		if(bCheckPlaying)
 		{
 			if(!animation.isPlaying)
 			{
-				animation.CrossFade(preAimName);
+				animation.CrossFade(preAnimName);
 			}
 			else
 			{
-				bTest=false;
+				bCheckPlaying=false;
 			}
 		}
         
 	}
 	public void playAnimByName(string animName) {
-	    preAimName = animName;
+	    preAnimName = animName;
         // Death and reload clips play once; every other clip loops and arms the restart check.
         if (animName.StartsWith("die") || animName.Contains("reload")) {
             if(animName.Contains("reload"))
@@ -55,13 +55,13 @@ public class EnemyAnimation : MonoBehaviour {
                 animation[animName].wrapMode = WrapMode.Once;
                 animation.CrossFade(animName);
             }
-		bTest = false;
+		bCheckPlaying = false;
 			
         }
         else {
 			animation.wrapMode = WrapMode.Loop;
             animation.Play(animName);
-			bTest = true;
+			bCheckPlaying = true;
         }
     }
 }
