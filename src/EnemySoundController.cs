@@ -12,8 +12,7 @@ public class EnemySoundController : MonoBehaviour {
         // With more than two enemies, four of five calls (values 1, 3, 4, 5 of 1..5) suppress the
         // sound to thin out overlapping shots.
         if (EnemyManager.EnemyNumbers > 2) {
-            int a=Random.Range(1, 6);
-            if (a == 2) return false;
+            if (Random.Range(1, 6) == 2) return false;
             return true;
         }
         return false;
