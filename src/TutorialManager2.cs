@@ -112,10 +112,10 @@ public class TutorialManager2 : MonoBehaviour
                     // background.
                     SelectLevelBox.GetComponent<UISprite>().depth = 54;
                     SelectLevel.GetComponent<UISprite>().depth = 53;
-                    SelectLevel.transform.FindChild("Num").transform.GetComponent<UILabel>().depth = 54;
+                    SelectLevel.transform.FindChild("Num").GetComponent<UILabel>().depth = 54;
 
                     GameStart.GetComponent<UISprite>().depth = 53;
-                    GameStart.transform.FindChild("label").transform.GetComponent<UILabel>().depth = 54;
+                    GameStart.transform.FindChild("label").GetComponent<UILabel>().depth = 54;
                 }
                 else if (TutorialIndex == 3 && GameBegin.activeSelf == true)
                 {//当游戏开始时
@@ -201,7 +201,7 @@ public class TutorialManager2 : MonoBehaviour
                     ReloadBtn.GetComponent<UISprite>().depth = 9;
                     BloodBtn.GetComponent<UISprite>().depth = 11;
 
-                    BloodBtn.transform.FindChild("MedicalCount").transform.GetComponent<UILabel>().depth = 10;
+                    BloodBtn.transform.FindChild("MedicalCount").GetComponent<UILabel>().depth = 10;
 
                     Tutorials[TutorialIndex - 1].SetActive(false);
                     Tutorials[TutorialIndex].SetActive(true);
@@ -261,7 +261,7 @@ public class TutorialManager2 : MonoBehaviour
                     Tutorials[TutorialIndex - 1].SetActive(false);
                     Tutorials[TutorialIndex].SetActive(true);
                     GrenadeBtn.GetComponent<UISprite>().depth = 54;
-                    GrenadeBtn.transform.FindChild("GenageCount").transform.GetComponent<UILabel>().depth = 55;
+                    GrenadeBtn.transform.FindChild("GenageCount").GetComponent<UILabel>().depth = 55;
                     GrenadeBtn.GetComponent<UIButton>().isEnabled = true;
                 }
                 //炸一烟雾弹
@@ -273,7 +273,7 @@ public class TutorialManager2 : MonoBehaviour
                     Tutorials[TutorialIndex].SetActive(true);
                     GrenadeBtn.GetComponent<UIButton>().isEnabled = false;
 
-                    GrenadeBtn.transform.FindChild("GenageCount").transform.GetComponent<UILabel>().depth = 10;
+                    GrenadeBtn.transform.FindChild("GenageCount").GetComponent<UILabel>().depth = 10;
                     GrenadeBtn.GetComponent<UISprite>().depth = 53;
                 }
                 else if (TutorialIndex == 15 && GameBegin.activeSelf == false && UIGameIn.instance.SimpleTutorial.activeSelf && UIGameIn.instance.GameInUI.activeSelf)
