@@ -30,7 +30,7 @@ public class TutorialManager2 : MonoBehaviour
     /// Last step whose setup has run. Each branch sets it first, so its setup runs once per index.
     /// A branch whose conditions fail is retried every frame. It starts at -1 so step 0 can run.
     /// </summary>
-    int tuto = -1;
+    int lastSetupIndex = -1;
 
     void Awake()
     {
@@ -80,21 +80,21 @@ public class TutorialManager2 : MonoBehaviour
             BloodValue.text = 60 + "/" + 100;
             UIGameIn.instance.BloodSlider.value = 0.6f;
         }
-        if (TutorialIndex < Tutorials.Length && tuto != TutorialIndex)
+        if (TutorialIndex < Tutorials.Length && lastSetupIndex != TutorialIndex)
         {
 
             if (Data.MoShi == Data.mode.普通)
             {
                 if (TutorialIndex == 0 && Data.descCount < 1 && UIMapSelect._instance.MapUI.activeSelf)
                 {
-                    tuto = TutorialIndex;
+                    lastSetupIndex = TutorialIndex;
                     Depth_up50(SelectMode);
 
                     Tutorials[TutorialIndex].SetActive(true);
                 }
                 else if (TutorialIndex == 1 && SelectLevel.activeInHierarchy)
                 {
-                    tuto = TutorialIndex;
+                    lastSetupIndex = TutorialIndex;
 
                     Tutorials[TutorialIndex - 1].SetActive(false);
                     Depth_up50(SelectLevel);
@@ -103,7 +103,7 @@ public class TutorialManager2 : MonoBehaviour
                 }
                 else if (TutorialIndex == 2 && GameStart.activeInHierarchy && SelectLevel.activeInHierarchy)
                 {
-                    tuto = TutorialIndex;
+                    lastSetupIndex = TutorialIndex;
 
                     Tutorials[TutorialIndex - 1].SetActive(false);
                     Tutorials[TutorialIndex].SetActive(true);
@@ -119,7 +119,7 @@ public class TutorialManager2 : MonoBehaviour
                 }
                 else if (TutorialIndex == 3 && GameBegin.activeSelf == true)
                 {//当游戏开始时
-                    tuto = TutorialIndex;
+                    lastSetupIndex = TutorialIndex;
 
                     Tutorials[TutorialIndex - 1].SetActive(false);
                     Tutorials[TutorialIndex].SetActive(true);
@@ -129,20 +129,20 @@ public class TutorialManager2 : MonoBehaviour
                 }
                 else if (TutorialIndex == 4 && GameBegin.activeSelf == false)
                 {//稍微瞄准一下
-                    tuto = TutorialIndex;
+                    lastSetupIndex = TutorialIndex;
 
                     Tutorials[TutorialIndex - 1].SetActive(false);
                     Tutorials[TutorialIndex].SetActive(true);
                 }
                 else if (TutorialIndex == 5 && UIGameIn.instance.GameInUI.activeSelf == true && GameBegin.activeSelf == false && UIGameIn.instance.SimpleTutorial.activeSelf)
                 {
-                    tuto = TutorialIndex;
+                    lastSetupIndex = TutorialIndex;
 
                     Tutorials[TutorialIndex].SetActive(true);
                 }
                 else if (TutorialIndex == 6 && UIGameIn.instance.SimpleTutorial.activeSelf && UIGameIn.instance.GameInUI.activeSelf && Data.ShiYongQiang != 9 && Data.ShiYongQiang != 10)
                 {
-                    tuto = TutorialIndex;
+                    lastSetupIndex = TutorialIndex;
 
                     Tutorials[TutorialIndex - 1].SetActive(false);
                     Tutorials[TutorialIndex].SetActive(true);
@@ -152,7 +152,7 @@ public class TutorialManager2 : MonoBehaviour
                 }
                 else if (TutorialIndex == 7 && GameBegin.activeSelf == false && UIGameIn.instance.SimpleTutorial.activeSelf && UIGameIn.instance.GameInUI.activeSelf && Data.ShiYongQiang != 9 && Data.ShiYongQiang != 10)
                 {
-                    tuto = TutorialIndex;
+                    lastSetupIndex = TutorialIndex;
                     //开火按钮不可见
                     FireBtn.GetComponent<UISprite>().depth = 11;
                     FireBtn.GetComponent<UIButton>().isEnabled = false;
@@ -169,7 +169,7 @@ public class TutorialManager2 : MonoBehaviour
                 }
                 else if ((TutorialIndex == 8) && Player.CurLifeValue < 100 && GameBegin.activeSelf == false && UIGameIn.instance.SimpleTutorial.activeSelf && UIGameIn.instance.GameInUI.activeSelf && UIMenuBase.CurrentSelectLevel == 1)
                 {
-                    tuto = TutorialIndex;
+                    lastSetupIndex = TutorialIndex;
 
                     //装弹按钮不可开
                     Depth_up(ReloadBtn, 15);
@@ -188,7 +188,7 @@ public class TutorialManager2 : MonoBehaviour
                 }
                 else if (TutorialIndex == 9 && GameBegin.activeSelf == false && UIGameIn.instance.SimpleTutorial.activeSelf && UIGameIn.instance.GameInUI.activeSelf && Data.ShiYongQiang != 9 && Data.ShiYongQiang != 10 && UIMenuBase.CurrentSelectLevel == 1)
                 {
-                    tuto = TutorialIndex;
+                    lastSetupIndex = TutorialIndex;
 
                     BloodBtn.GetComponent<UIButton>().isEnabled = false;
 
@@ -211,7 +211,7 @@ public class TutorialManager2 : MonoBehaviour
                 }
                 else if (TutorialIndex == 10 && (Data.ShiYongQiang == 9 || Data.ShiYongQiang == 10))
                 {
-                    tuto = TutorialIndex;
+                    lastSetupIndex = TutorialIndex;
 
                     ChangeGun.GetComponent<UISprite>().depth = 11;
                     ChangeGun.transform.GetChild(0).GetComponent<UISprite>().depth = 11;
@@ -227,7 +227,7 @@ public class TutorialManager2 : MonoBehaviour
                 }
                 else if (TutorialIndex == 11 && (Data.ShiYongQiang == 9 || Data.ShiYongQiang == 10))
                 {
-                    tuto = TutorialIndex;
+                    lastSetupIndex = TutorialIndex;
 
                     ChangeGun.GetComponent<UISprite>().depth = 10;
 
@@ -240,7 +240,7 @@ public class TutorialManager2 : MonoBehaviour
                 }
                 else if (TutorialIndex == 12 && (Data.ShiYongQiang == 9 || Data.ShiYongQiang == 10))
                 {
-                    tuto = TutorialIndex;
+                    lastSetupIndex = TutorialIndex;
 
                     SlightBtn.GetComponent<UISprite>().depth = 11;
 
@@ -254,7 +254,7 @@ public class TutorialManager2 : MonoBehaviour
                 //当关卡等于训练手雷
                 else if (TutorialIndex == 13 && GameBegin.activeSelf == false && UIGameIn.instance.SimpleTutorial.activeSelf && UIGameIn.instance.GameInUI.activeSelf && UIMenuBase.CurrentSelectLevel == 2)
                 {
-                    tuto = TutorialIndex;
+                    lastSetupIndex = TutorialIndex;
 
                     FireBtn.GetComponent<UISprite>().depth = 11;
 
@@ -267,7 +267,7 @@ public class TutorialManager2 : MonoBehaviour
                 //炸一烟雾弹
                 else if (TutorialIndex == 14 && GameBegin.activeSelf == false && UIGameIn.instance.SimpleTutorial.activeSelf && UIGameIn.instance.GameInUI.activeSelf)
                 {
-                    tuto = TutorialIndex;
+                    lastSetupIndex = TutorialIndex;
 
                     Tutorials[TutorialIndex - 1].SetActive(false);
                     Tutorials[TutorialIndex].SetActive(true);
@@ -278,7 +278,7 @@ public class TutorialManager2 : MonoBehaviour
                 }
                 else if (TutorialIndex == 15 && GameBegin.activeSelf == false && UIGameIn.instance.SimpleTutorial.activeSelf && UIGameIn.instance.GameInUI.activeSelf)
                 {//最后一轮
-                    tuto = TutorialIndex;
+                    lastSetupIndex = TutorialIndex;
                     Tutorials[TutorialIndex - 1].SetActive(false);
                     Tutorials[TutorialIndex].SetActive(true);
 
