@@ -162,6 +162,18 @@ public class Level
     }
 
     /// <summary>
+    /// Closes the map and puts the in-game panels up, at the given tutorial step.
+    /// </summary>
+    public Level InGame(int step)
+    {
+        mapUI.SetActive(false);
+        gameInUI.SetActive(true);
+        simpleTutorial.SetActive(true);
+        TutorialManager2.TutorialIndex = step;
+        return this;
+    }
+
+    /// <summary>
     /// Runs frames of a tenth of a second for the given time.
     /// </summary>
     public static void Run(float seconds)

@@ -65,10 +65,7 @@ public static class Program
         Say("Gun: shootEmpty plays shoot_empty: " + gun.IsPlaying("shoot_empty"));
 
         Say("Tutorial: step 0 shows overlay 0: " + l.overlays[0].activeSelf + "; mode selector depth " + l.selectMode.GetComponent<UISprite>().depth);
-        l.mapUI.SetActive(false);
-        l.gameInUI.SetActive(true);
-        l.simpleTutorial.SetActive(true);
-        TutorialManager2.TutorialIndex = 6;
+        l.InGame(6);
         Level.Run(0.1f);
         Say("Tutorial: step 6 shows overlay 6: " + l.overlays[6].activeSelf + "; fire button depth " + l.fireBtn.GetComponent<UISprite>().depth);
         l.fireBtn.SendMessage("OnPress", true);

@@ -23,7 +23,7 @@ public class FireBtnEventTests
     [Fact]
     public void ClickAtStep12MovesOnAndSaves()
     {
-        var l = TutorialTests.InGame(12);
+        var l = Level.Build().InGame(12);
         Level.Tap(l.fireBtn);
         Assert.False(Player.isPressedFire);
         Assert.Equal(13, TutorialManager2.TutorialIndex);
@@ -33,7 +33,7 @@ public class FireBtnEventTests
     [Fact]
     public void ClickAtStep6MovesOnOnlyWhileSimpleTutorialShows()
     {
-        var l = TutorialTests.InGame(6);
+        var l = Level.Build().InGame(6);
         l.simpleTutorial.SetActive(false);
         Level.Tap(l.fireBtn);
         Assert.Equal(6, TutorialManager2.TutorialIndex);

@@ -3,19 +3,6 @@ using Xunit;
 
 public class TutorialTests
 {
-    /// <summary>
-    /// A level whose in-game panels are up, at the given tutorial step.
-    /// </summary>
-    public static Level InGame(int step)
-    {
-        var l = Level.Build();
-        l.mapUI.SetActive(false);
-        l.gameInUI.SetActive(true);
-        l.simpleTutorial.SetActive(true);
-        TutorialManager2.TutorialIndex = step;
-        return l;
-    }
-
     [Theory]
     [InlineData(12, 9)]
     [InlineData(4, 3)]
@@ -61,7 +48,7 @@ public class TutorialTests
         Level.Run(0.1f);
         Assert.False(l.tutorial.gameObject.activeSelf);
 
-        l = InGame(6);
+        l = Level.Build().InGame(6);
         Level.Run(0.1f);
         Assert.True(l.overlays[6].activeSelf);
         Player.CurLifeValue = 0;
@@ -72,7 +59,7 @@ public class TutorialTests
     [Fact]
     public void DepthUpLiftsRootSpriteWithinTenOfTarget()
     {
-        var l = InGame(6);
+        var l = Level.Build().InGame(6);
         Level.Run(0.1f);
         Assert.True(l.overlays[6].activeSelf);
         Assert.InRange(l.fireBtn.GetComponent<UISprite>().depth, 50, 60);
@@ -81,7 +68,7 @@ public class TutorialTests
     [Fact]
     public void DepthUpPutsFirstChildSpriteOnTargetWithoutRootSprite()
     {
-        var l = InGame(6);
+        var l = Level.Build().InGame(6);
         Object.Destroy(l.fireBtn.GetComponent<UISprite>());
         var icon = new GameObject("Icon");
         icon.transform.parent = l.fireBtn.transform;
